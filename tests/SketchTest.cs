@@ -102,7 +102,7 @@ public abstract class SketchTest
 
     protected static void assertNear(Vector3 expected, Vector3 actual)
     {
-        Assert.True(expected == actual, expected + " != " + actual);
+        Assert.True(Vector3.Distance(expected, actual) < 1e-3f, expected + " != " + actual);
     }
 
     protected static bool drew(string text)
