@@ -105,8 +105,9 @@ public class Example
             print("     " + named.Count() + " x " + named.Key);
         }
         print("   background " + camera.backgroundColor + ", floor " + floor.renderer.material.name + ", button \"" + Engine.drawn.Last().text + "\"");
+        Input.mousePosition = new Vector3(300, 400, 0);
         click(firstBanner);
-        print("   click on a banner: selected " + selection());
+        print("   click on a banner: selected " + selection() + ", mode " + GlobalAbstraction.instance.getApplicationMode());
         clickButton(Configuration.SKETCH_BUTTON_TEXT);
         ArrayList models = GlobalAbstraction.getRenderedObjectsList();
         print("   Sketch: " + GlobalAbstraction.instance.getAllXModules().Count(x => x.getParent() && x != first && x != second) + " modules rebuilt, " + models.Cast<GameObject>().Count(g => g) + " product models left, background "
