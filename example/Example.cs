@@ -54,7 +54,8 @@ public class Example
          */
         GameObject firstBanner = first.getCanvasFront().getCanvas();
         GameObject secondBanner = second.getCanvasFront().getCanvas();
-        Input.mousePosition = new Vector3(300, 400, 0);
+        Vector3 overBanner = new Vector3(300, 400, 0);
+        Input.mousePosition = overBanner;
         Engine.pointed = firstBanner;
         Engine.frame();
         print("3. Pointer over the first banner: colour " + colorOf(firstBanner) + ", tooltip \"" + Engine.drawn.Last().text.Split('\n')[0] + "...\" at " + Engine.drawn.Last().rect.x + "," + Engine.drawn.Last().rect.y);
@@ -105,7 +106,7 @@ public class Example
             print("     " + named.Count() + " x " + named.Key);
         }
         print("   background " + camera.backgroundColor + ", floor " + floor.renderer.material.name + ", button \"" + Engine.drawn.Last().text + "\"");
-        Input.mousePosition = new Vector3(300, 400, 0);
+        Input.mousePosition = overBanner;
         click(firstBanner);
         print("   click on a banner: selected " + selection() + ", mode " + GlobalAbstraction.instance.getApplicationMode());
         clickButton(Configuration.SKETCH_BUTTON_TEXT);
