@@ -267,9 +267,9 @@ public class Rendition {
 			Vector3 position;
 			if(StartupWizard.toggle10x10) {
 				if(horizontal) {
-					position = new Vector3(connectorLocation.x - 0.1f, connectorLocation.y, connectorLocation.z);
-				} else {
 					position = new Vector3(connectorLocation.x, connectorLocation.y - 0.1f, connectorLocation.z);
+				} else {
+					position = new Vector3(connectorLocation.x - 0.1f, connectorLocation.y, connectorLocation.z);
 				}
 			} else if (StartupWizard.toggle15x15) {
 				if(horizontal) {

@@ -19,20 +19,28 @@ public class RotateScene : MonoBehaviour {
 			transform.localScale = scale;
 		}
 		offset = new Vector2(0,0);
-		if(StartupWizard.toggle10x10 && !renderer.material.name.Equals(Configuration.grid10x10Material.name)) {
-			renderer.material = Configuration.grid10x10Material;
+		if(StartupWizard.toggle10x10) {
+			if(!renderer.material.name.Equals(Configuration.grid10x10Material.name + " (Instance)")) {
+				renderer.material = Configuration.grid10x10Material;
+			}
 			mainTextureScale = new Vector2(StartupWizard.getWidthSliderValue(), StartupWizard.getLengthSliderValue());
-		} else if (StartupWizard.toggle15x15 && !renderer.material.name.Equals(Configuration.grid15x15Material.name)) {
-			renderer.material = Configuration.grid15x15Material;
+		} else if (StartupWizard.toggle15x15) {
+			if(!renderer.material.name.Equals(Configuration.grid15x15Material.name + " (Instance)")) {
+				renderer.material = Configuration.grid15x15Material;
+			}
 			mainTextureScale = new Vector2(StartupWizard.getWidthSliderValue()/1.5f, StartupWizard.getLengthSliderValue()/1.5f);
 			float dx = StartupWizard.getWidthSliderValue()/1.5f%3;
 			float dy = StartupWizard.getLengthSliderValue()/1.5f%3;
 			offset = new Vector2(dx , dy);
-		} else if (StartupWizard.toggle20x20 && !renderer.material.name.Equals(Configuration.grid20x20Material.name)) {
-			renderer.material = Configuration.grid20x20Material;
+		} else if (StartupWizard.toggle20x20) {
+			if(!renderer.material.name.Equals(Configuration.grid20x20Material.name + " (Instance)")) {
+				renderer.material = Configuration.grid20x20Material;
+			}
 			mainTextureScale = new Vector2(StartupWizard.getWidthSliderValue(), StartupWizard.getLengthSliderValue());
 		} else {
-			renderer.material = Configuration.grid25x25Material;
+			if(!renderer.material.name.Equals(Configuration.grid25x25Material.name + " (Instance)")) {
+				renderer.material = Configuration.grid25x25Material;
+			}
 			mainTextureScale = new Vector2(StartupWizard.getWidthSliderValue(), StartupWizard.getLengthSliderValue());
 		}
 		renderer.material.mainTextureScale = mainTextureScale;

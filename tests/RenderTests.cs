@@ -26,6 +26,9 @@ public class RenderTests : SketchTest
         Assert.Equal(2, names.Count(n => n == "Crosswire_30 cm(Clone)"));
         Assert.Equal(4, names.Count(n => n == "Crosswire_connector(Clone)"));
         Assert.Equal(18, names.Length);
+        /* the bottom joint's connector, laid along the bar from where the sketch's stands */
+        GameObject connector = GlobalAbstraction.getRenderedObjectsList().Cast<GameObject>().First(g => g.name == "Crosswire_connector(Clone)");
+        assertNear(new Vector3(10.9f, 0.5f, 0), connector.transform.position);
         Assert.False(xmodule.getUpperLeftCube().isVisible());
         Assert.False(xmodule.getTopSegment().getModules()[1].isVisible());
         Assert.False(xmodule.get3DTextFront().renderer.enabled);

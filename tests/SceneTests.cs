@@ -22,6 +22,10 @@ public class SceneTests : SketchTest
         Assert.Equal(16.0f / 3 % 3, preview.renderer.material.mainTextureOffset.y, 4);
         float angle = 10 * Mathf.Deg2Rad;
         assertNear(new Vector3(System.MathF.Cos(angle), 0, -System.MathF.Sin(angle)), preview.transform.rotation * new Vector3(1, 0, 0));
+        /* the applied grid stays, with no new copy each frame */
+        Material shown = preview.renderer.material;
+        Engine.frame(0.1f);
+        Assert.Same(shown, preview.renderer.material);
     }
 
     [Fact]
