@@ -17,9 +17,9 @@ public class TranslateScript : MonoBehaviour {
 		}
 		if(Input.GetMouseButton(Configuration.RIGHT_MOUSE_BUTTON)) {
 			GlobalAbstraction.instance.setMouseDragModule(MouseDragUtil.MouseDragModule.TranslateScene);
-			xdir = Input.GetAxis("Mouse Y");
-			ydir = Input.GetAxis("Mouse X");
-			transform.Translate(-ydir*speed, -xdir*speed, 0, Space.Self);
+			ydir = Input.GetAxis("Mouse Y");
+			xdir = Input.GetAxis("Mouse X");
+			transform.Translate(-xdir*speed, -ydir*speed, 0, Space.Self);
 		} else if(GlobalAbstraction.instance.getMouseDragModule().Equals(MouseDragUtil.MouseDragModule.TranslateScene)) {
 			GlobalAbstraction.instance.setMouseDragModule(MouseDragUtil.MouseDragModule.None);
 		}
