@@ -345,17 +345,17 @@ public class Configuration
 
             if (StartupWizard.toggle15x15 == true)
             {
-                grid.renderer.material.mainTextureScale = new Vector2( ((float) StartupWizard.getWidthSliderValue() / 1.5f ),
-                                                                       ((float) StartupWizard.getLengthSliderValue() / 1.5f ));
-                float xOffsetMod = ((float) StartupWizard.getWidthSliderValue() / 1.5f) % 3;
-                float yOffsetMod = ((float) StartupWizard.getLengthSliderValue() / 1.5f) % 3;
+                grid.renderer.material.mainTextureScale = new Vector2( (StartupWizard.getWidthSliderValue() / 1.5f ),
+                                                                       (StartupWizard.getLengthSliderValue() / 1.5f ));
+                float xOffsetMod = (StartupWizard.getWidthSliderValue() / 1.5f) % 3;
+                float yOffsetMod = (StartupWizard.getLengthSliderValue() / 1.5f) % 3;
                 grid.renderer.material.mainTextureOffset = new Vector2(xOffsetMod, yOffsetMod);
                 
             }
             else
             {
-                grid.renderer.material.mainTextureScale = new Vector2( (float)StartupWizard.getWidthSliderValue(),
-                                                                       (float)StartupWizard.getLengthSliderValue());
+                grid.renderer.material.mainTextureScale = new Vector2( StartupWizard.getWidthSliderValue(),
+                                                                       StartupWizard.getLengthSliderValue());
                 grid.renderer.material.mainTextureOffset = new Vector2(0, 0);
             }
 
