@@ -14,8 +14,8 @@ public class Rendition {
 
 		
 		Camera.allCameras[0].backgroundColor = Configuration.RENDER_WORLD_BACKGROUND_COLOR;
-		GameObject ceiling = GameObject.Find(Configuration.SCENE_CONST);
-		ceiling.renderer.material = Configuration.render_scene_material;
+		GameObject grid = GameObject.Find(Configuration.SCENE_CONST);
+		grid.renderer.material = Configuration.render_scene_material;
 	}
 	
 	public static void RenderSketch () {
@@ -29,9 +29,9 @@ public class Rendition {
 		XSketchUtil.updateFlow();
 		
 		Camera.allCameras[0].backgroundColor = Configuration.WORLD_BACKGROUND_COLOR;
-		GameObject ceiling = GameObject.Find(Configuration.SCENE_CONST);
-		ceiling.renderer.material = Configuration.sketch_scene_material;
-		ceiling.SendMessage("updateSceneDimensions");
+		GameObject grid = GameObject.Find(Configuration.SCENE_CONST);
+		grid.renderer.material = Configuration.sketch_scene_material;
+		grid.SendMessage("updateSceneDimensions");
 	}
 	
 	private static void renderXModule (XModule xmodule) {
@@ -248,20 +248,20 @@ public class Rendition {
 			if(!connector.isVisible()) {
 				continue;
 			}
-			GameObject rightModule = (GameObject) Object.Instantiate(Configuration.crosswire_connector);
+			GameObject rightConnector = (GameObject) Object.Instantiate(Configuration.crosswire_connector);
 			if(StartupWizard.toggle10x10) {
-				rightModule.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
+				rightConnector.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
 			} else if (StartupWizard.toggle15x15) {
-				rightModule.transform.localScale = new Vector3(0.15f, 0.15f, 0.15f);
+				rightConnector.transform.localScale = new Vector3(0.15f, 0.15f, 0.15f);
 			} else if (StartupWizard.toggle20x20) {
-				rightModule.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
+				rightConnector.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
 			} else if (StartupWizard.toggle25x25) {
-				rightModule.transform.localScale = new Vector3(0.25f, 0.25f, 0.25f);
+				rightConnector.transform.localScale = new Vector3(0.25f, 0.25f, 0.25f);
 			}
 			if(!horizontal) {
-				rightModule.transform.Rotate(new Vector3(0,0,270));
+				rightConnector.transform.Rotate(new Vector3(0,0,270));
 			}
-			rightModule.transform.parent = renderingParent.transform;
+			rightConnector.transform.parent = renderingParent.transform;
 			
 			Vector3 connectorLocation = connector.getElement().transform.position;
 			Vector3 position;
@@ -291,9 +291,9 @@ public class Rendition {
 				}
 			}
 			
-			rightModule.transform.position = position;
+			rightConnector.transform.position = position;
 			connector.setVisible(false);
-			GlobalAbstraction.getRenderedObjectsList().Add(rightModule);
+			GlobalAbstraction.getRenderedObjectsList().Add(rightConnector);
 		}
 	}
 }
