@@ -420,26 +420,26 @@ public class Configuration
 
     public static GameObject createSmallFootCrosswire()
     {
-        GameObject connector = (GameObject)GameObject.Instantiate(Resources.Load(FOOT_16x16));
-        return connector;
+        GameObject foot = (GameObject)GameObject.Instantiate(Resources.Load(FOOT_16x16));
+        return foot;
     }
 
     public static GameObject createLargeFootCrosswire()
     {
-        GameObject connector = (GameObject)GameObject.Instantiate(Resources.Load(FOOT_16x60));
-        return connector;
+        GameObject foot = (GameObject)GameObject.Instantiate(Resources.Load(FOOT_16x60));
+        return foot;
     }
 
     public static GameObject createSmallFootTrusswire()
     {
-        GameObject connector = (GameObject)GameObject.Instantiate(Resources.Load(FOOT_20x20));
-        return connector;
+        GameObject foot = (GameObject)GameObject.Instantiate(Resources.Load(FOOT_20x20));
+        return foot;
     }
 
     public static GameObject createLargeFootTrusswire()
     {
-        GameObject connector = (GameObject)GameObject.Instantiate(Resources.Load(FOOT_20x60));
-        return connector;
+        GameObject foot = (GameObject)GameObject.Instantiate(Resources.Load(FOOT_20x60));
+        return foot;
     }
 
     public static string getRenderButtonText()
