@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 
 /**
- * Does the engine's part and a person's input for each job of X-Sketch, and prints what each gave.
+ * Does the engine's part and a person's input for each thing X-Sketch does, and prints what each gave.
  */
 public class Example
 {
